@@ -10,10 +10,9 @@ while ((line = Console.ReadLine()) != null)
     try
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        if (words.Length != 2)
+        if (words.Length != 2 || !int.TryParse(words[1], out int frames))
             throw new FormatException("expected KEY[+KEY...] FRAMES or - FRAMES");
-        var keys = words[0] == "-" ? new KeyCode[0] : words[0].Split('+').Select(Key).ToArray();
-        level.Play(int.Parse(words[1]), keys);
+        level.Play(frames, words[0] == "-" ? new KeyCode[0] : words[0].Split('+').Select(Key).ToArray());
         Console.WriteLine(level.Status());
     }
     catch (FormatException e)
