@@ -6,7 +6,7 @@ public class KillBoxScript : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        itself = GetComponent<GameObject>();
+        itself = gameObject;
     }
 
     // Update is called once per frame

@@ -67,9 +67,9 @@ public class PlayerSpriteScript : MonoBehaviour
     /// </summary>
     public void SpriteFlipperFunc(int flipperVar)
     {
-        Vector2 theVector2;
-        theVector2 = gameObject.transform.localScale;
-        theVector2.x = Mathf.Abs(theVector2.x) * flipperVar;
-        gameObject.transform.localScale = theVector2;
+        Vector3 theVector3;
+        theVector3 = gameObject.transform.localScale;
+        theVector3.x = Mathf.Abs(theVector3.x) * flipperVar;
+        gameObject.transform.localScale = theVector3;
     }
 }
