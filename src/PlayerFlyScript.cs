@@ -37,8 +37,8 @@ void Start()
     void PlayerMoveFunction()
     {
         //downspeed and upspeed affect the velocity of different speeds to make the floatier when jumping and faster when descending
-        float downSpeed = 0.6f;
-        float upSpeed = 1.4f;
+        float downSpeed = 1.4f;
+        float upSpeed = 0.6f;
 
         //this function uses both arrow keys and wasd inputs
         float movementHori = Input.GetAxis("Horizontal") * batSpeed;
@@ -46,9 +46,9 @@ void Start()
 
         //if the bunny is moving up it will push up, vis versa for down
         if (movementVert > 0.0f)
-            movementVert *= downSpeed;
-        else
             movementVert *= upSpeed;
+        else
+            movementVert *= downSpeed;
             
         Vector2 motionBox = new Vector2(movementHori, movementVert);
         ownBody.AddForce(motionBox);
