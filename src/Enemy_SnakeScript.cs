@@ -4,7 +4,7 @@ public class Enemy_SnakeScript : MonoBehaviour
 {
 
     private GameObject playerObject;
-    private Transform playerPosition;
+    private Transform playerTransform;
     public float strikingDistance = 8.0f;
     public float leashDistance = 1.7f;
     public float pullback = 0.5f;
@@ -15,18 +15,18 @@ public class Enemy_SnakeScript : MonoBehaviour
     void Start()
     {
         playerObject = GameObject.FindGameObjectWithTag("Player");
-        playerPosition = playerObject.GetComponent<Transform>();
+        playerTransform = playerObject.GetComponent<Transform>();
         ownBod = gameObject.GetComponent<Rigidbody2D>();
         homePosition = transform.position;
     }
     private void FixedUpdate()
     {
         // Vector2.Distance is never negative, so Abs changes nothing here.
-        if(Mathf.Abs( (Vector2.Distance(playerPosition.position, transform.position)))  < strikingDistance  )
+        if(Mathf.Abs( (Vector2.Distance(playerTransform.position, transform.position)))  < strikingDistance  )
         {
             // The force is the offset from snake to player scaled by 50, so the pull grows with
             // distance and a snake 2 units off is pushed with magnitude 100.
-            ownBod.AddForce(  (transform.position - playerPosition.position) * -50 );
+            ownBod.AddForce(  (transform.position - playerTransform.position) * -50 );
         }
         else
         {
