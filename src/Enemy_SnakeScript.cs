@@ -49,7 +49,6 @@ public class Enemy_SnakeScript : MonoBehaviour
         {
             // Turning kinematic freezes the snake after it hits the player;
             // RespawnGeneric.ResetToSpawn sets it back to dynamic.
-            Rigidbody2D ownBod = gameObject.GetComponent<Rigidbody2D>();
             ownBod.bodyType = RigidbodyType2D.Kinematic;
             ownBod.velocity *= 0.0f;
         }
